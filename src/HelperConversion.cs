@@ -260,8 +260,13 @@ namespace Helper
                 Multiline = true,
                 WordWrap = true
             };
-            
-            int num_lines = form.GetLineFromCharIndex(form.Text.Length) + 1;
+            // Mono lays out no lines until the handle exists; making it does not show the box.
+            form.CreateControl();
+
+            // Lines are counted by their first characters, since Mono's GetLineFromCharIndex
+            // counts from 1 while GetFirstCharIndexFromLine counts from 0 and gives -1 past the end.
+            int num_lines = 1;
+            while (form.GetFirstCharIndexFromLine(num_lines) >= 0) num_lines++;
             string[] lines = new string[num_lines];
             for (int i = 0; i < num_lines; i++)
             {
@@ -276,6 +281,7 @@ namespace Helper
                 lines[i] = form.Text.Substring(first_ch, last_ch - first_ch);
             }
             var myLines = lines.ToList();
+            form.Dispose();
             // Lines that are empty or only whitespace are dropped.
             return myLines.Where(l => l.IsNothing() != true).ToList();
         }
