@@ -41,12 +41,13 @@ namespace Helper
                 {
                     using (FileStream outFile = File.Create(fi.FullName + ".gz"))
                     {
-                        using (GZipStream Compress = new GZipStream(outFile,CompressionMode.Compress))
+                        // outFile stays open so its length can be read once the gzip stream has
+                        // written its last block on closing.
+                        using (GZipStream Compress = new GZipStream(outFile,CompressionMode.Compress, true))
                         {
                             inFile.CopyTo(Compress);
-                            Console.WriteLine("Compressed {0} from {1} to {2} bytes.", fi.Name, fi.Length.ToString(), outFile.Length.ToString());
                         }
-                        
+                        Console.WriteLine("Compressed {0} from {1} to {2} bytes.", fi.Name, fi.Length.ToString(), outFile.Length.ToString());
                     }
                 }
             }
