@@ -531,7 +531,10 @@ namespace Helper
                 memoryStream.Position = 0;
                 using (var gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress))
                 {
-                    gZipStream.Read(buffer, 0, buffer.Length);
+                    // Read may return fewer bytes than asked, so it is called until the buffer is
+                    // full.
+                    int read = 0, count;
+                    while (read < buffer.Length && (count = gZipStream.Read(buffer, read, buffer.Length - read)) > 0) read += count;
                 }
 
                 return Encoding.UTF8.GetString(buffer);
