@@ -722,11 +722,11 @@ namespace Helper
 
         public static bool ToExcel(this DataTable dt, string filePath)
         {
-            // Every cell is written as text, with the header in row 0; any exception returns
-            // false.
+            // Every cell is written as text, with the header in row 0; an existing file is
+            // replaced, and any exception returns false.
             try
             {
-                using (FileStream stream = new FileStream(filePath, FileMode.Append, FileAccess.Write))
+                using (FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                 {
                     IWorkbook workbook = new XSSFWorkbook();
                     ISheet sheet = workbook.CreateSheet(dt.TableName);

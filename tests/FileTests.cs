@@ -29,8 +29,10 @@ namespace Helper.Tests
             dt.Columns.Add("Subject");
             dt.Columns.Add("Score", typeof(decimal));
             dt.Rows.Add("Art", 3.5m);
-            dt.Rows.Add("Math", DBNull.Value);
             var path = Path.Combine(folder, "grades.xlsx");
+            // A second export to the same file replaces the first.
+            Assert.True(dt.ToExcel(path));
+            dt.Rows.Add("Math", DBNull.Value);
 
             Assert.True(dt.ToExcel(path));
 
