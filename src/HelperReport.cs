@@ -63,7 +63,8 @@ namespace Helper
         /// <summary>
         /// Lays the grades out two per printed row: rows fill columns 0-4 of a left block, then the
         /// next block fills columns 5-8 of the same rows. Each block is totalRow rows tall; the
-        /// result keeps the source schema.
+        /// result keeps the source schema. The rows are read from a copy, so the source table is left
+        /// as it was.
         /// </summary>
         public static DataTable AsTwoColumnGrade(this DataTable g, int totalRow)
         {
@@ -73,7 +74,7 @@ namespace Helper
             var z = true;
             var q = 0;
             var j = 0;
-            foreach (var i in g.Rows.OfType<DataRow>())
+            foreach (var i in g.Copy().Rows.OfType<DataRow>())
                 {
                 // Subject text in column 2 is wrapped at 220 so one grade may take several rows,
                 // e.g. three pieces use rows j, j+1 and j+2.

@@ -59,6 +59,9 @@ namespace Helper.Tests
             Assert.Equal("M3", d.Rows[3][5]);
             Assert.Equal(TwoLines, string.Concat(d.Rows[3][6], d.Rows[4][6]));
             Assert.Equal(6, d.Rows.Count);
+
+            // The source rows are left as they were.
+            Assert.Equal(new object[] { "M1", TwoLines, "x" }, new[] { grades.Rows[1][1], grades.Rows[1][2], grades.Rows[1][5] });
         }
     }
 }
