@@ -1,5 +1,6 @@
 namespace Helper
 {
+    using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
@@ -154,13 +155,13 @@ namespace Helper
         public static DataTable AsDataTable<T>(this IList<T> data)
         {
             // Columns follow the property order given by TypeDescriptor, one per public property
-            // of T.
+            // of T; a nullable property gets its underlying type, and null becomes DBNull.
             var props = TypeDescriptor.GetProperties(typeof(T));
             var table = new DataTable();
             for (var i = 0; i < props.Count; i++)
             {
                 var prop = props[i];
-                table.Columns.Add(prop.Name, prop.PropertyType);
+                table.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
 
             // One buffer is reused; Rows.Add copies the values into the new row, so later items

@@ -86,10 +86,8 @@ namespace Helper.Tests
             Assert.Equal(0m, model.Score);
             Assert.Null(model.Note);
 
-            var reviews = new DataTable();
-            reviews.Columns.Add("Checked", typeof(DateTime));
-            reviews.Rows.Add(new DateTime(2024, 3, 16));
-            reviews.Rows.Add(DBNull.Value);
+            var reviews = new List<Review> { new Review { Checked = new DateTime(2024, 3, 16) }, new Review() }.AsDataTable();
+            Assert.Equal(typeof(DateTime), reviews.Columns["Checked"].DataType);
             Assert.Equal(new DateTime?[] { new DateTime(2024, 3, 16), null }, reviews.AsModel<Review>().Select(r => r.Checked));
         }
 
