@@ -253,8 +253,8 @@ namespace Helper
         {
             // The TextBox is never shown; it only measures wrapping at width pixels in its default
             // font.
-            TextBox form = new TextBox
-        {
+            TextBox textBox = new TextBox
+            {
                 // Make a TextBox of the desired width.
                 Width = width,
                 Text = text,
@@ -262,29 +262,28 @@ namespace Helper
                 WordWrap = true
             };
             // Mono lays out no lines until the handle exists; making it does not show the box.
-            form.CreateControl();
+            textBox.CreateControl();
 
             // Lines are counted by their first characters, since Mono's GetLineFromCharIndex
             // counts from 1 while GetFirstCharIndexFromLine counts from 0 and gives -1 past the end.
             int num_lines = 1;
-            while (form.GetFirstCharIndexFromLine(num_lines) >= 0) num_lines++;
+            while (textBox.GetFirstCharIndexFromLine(num_lines) >= 0) num_lines++;
             string[] lines = new string[num_lines];
             for (int i = 0; i < num_lines; i++)
             {
                 // Get the first and last characters in this line.
-                int first_ch = form.GetFirstCharIndexFromLine(i);
+                int first_ch = textBox.GetFirstCharIndexFromLine(i);
                 // The last line has no next line, so it runs to the end of the text.
                 int last_ch = (i < num_lines - 1) ?
-                    form.GetFirstCharIndexFromLine(i + 1) :
-                    form.Text.Length;
+                    textBox.GetFirstCharIndexFromLine(i + 1) :
+                    textBox.Text.Length;
 
                 // Get the line's text.
-                lines[i] = form.Text.Substring(first_ch, last_ch - first_ch);
+                lines[i] = textBox.Text.Substring(first_ch, last_ch - first_ch);
             }
-            var myLines = lines.ToList();
-            form.Dispose();
+            textBox.Dispose();
             // Lines that are empty or only whitespace are dropped.
-            return myLines.Where(l => l.IsNothing() != true).ToList();
+            return lines.Where(l => l.IsNothing() != true).ToList();
         }
 
         /// <summary>
