@@ -69,87 +69,86 @@ namespace Helper
         /// </summary>
         public static DataTable AsTwoColumnGrade(this DataTable g, int totalRow)
         {
-            var d = g.Clone();
-            // z is true while filling the left block; q is the first row of the current block and
-            // j the offset inside it.
-            var z = true;
-            var q = 0;
-            var j = 0;
-            foreach (var i in g.Copy().Rows.OfType<DataRow>())
-                {
+            var result = g.Clone();
+            // blockStart is the first row of the current block and offset the row inside it.
+            var isLeftBlock = true;
+            var blockStart = 0;
+            var offset = 0;
+            foreach (var row in g.Copy().Rows.OfType<DataRow>())
+            {
                 // Subject text in column 2 is wrapped at 220 so one grade may take several rows,
-                // e.g. three pieces use rows j, j+1 and j+2.
-                var l = HelperConversion.SplitWordWrapText(i[2].ToString(), 220);
+                // e.g. three pieces use rows offset, offset+1 and offset+2.
+                var lines = HelperConversion.SplitWordWrapText(row[2].ToString(), 220);
 
                 // Check ก่อนว่าข้อมูลแถวนี้ มีมากกว่า totalRow ถ้าเกินให้ วน loop เพื่อ เติมแถวว่าง
-                if (l.Count + j > totalRow)
+                if (lines.Count + offset > totalRow)
                 {
                     // Pads the left block to totalRow blank rows so the right block has rows to
                     // write into.
-                    if (z)
+                    if (isLeftBlock)
                     {
-                        for (var k = j; k < totalRow; k++)
+                        for (var k = offset; k < totalRow; k++)
                         {
-                            var nr = d.NewRow();
-                            d.Rows.Add(nr);
+                            var nr = result.NewRow();
+                            result.Rows.Add(nr);
                         }
                     }
 
-                    // q only advances after a right block ends, because the left and right blocks
-                    // share the same rows.
-                    q += z ? 0 : totalRow; // บวก Q เพราะจบการทำงาน 1 ชุด เริ่มใหม่ที่ แถว ถัดไป
-                    j = 0; // รีแถวลง
-                    z = !z; // เปลี่ยนชุด
+                    // blockStart only advances after a right block ends, because the left and right
+                    // blocks share the same rows.
+                    blockStart += isLeftBlock ? 0 : totalRow; // บวก blockStart เพราะจบการทำงาน 1 ชุด เริ่มใหม่ที่ แถว ถัดไป
+                    offset = 0; // รีแถวลง
+                    isLeftBlock = !isLeftBlock; // เปลี่ยนชุด
                 }
 
 
-                if (z)
+                if (isLeftBlock)
                 {
                     // Clears column 5 so the copied row starts with an empty right block.
-                    i[5] = "";
-                    i[2] = l.Count == 0 ? "" : l[0];
-                    d.ImportRow(i);
-                    if (l.Count > 1)
+                    row[5] = "";
+                    row[2] = lines.Count == 0 ? "" : lines[0];
+                    result.ImportRow(row);
+                    if (lines.Count > 1)
                     {
-                        for (var x = 1; x < l.Count; x++)
+                        for (var x = 1; x < lines.Count; x++)
                         {
-                            var dr = d.NewRow();
-                            dr[2] = l[x];
-                            d.Rows.Add(dr);
-                            j++;
+                            var dr = result.NewRow();
+                            dr[2] = lines[x];
+                            result.Rows.Add(dr);
+                            offset++;
                         }
                     }
                 }
                 else
                 {
-                    // The right block writes into rows the left block already made; d.Rows[q + j]
-                    // must exist or an index error is thrown.
-                    i[2] = l.Count == 0 ? "" : l[0];
-                    d.Rows[q + j][5] = i[1].ToString();
-                    d.Rows[q + j][6] = i[2].ToString();
-                    d.Rows[q + j][7] = i[3].ToString();
-                    d.Rows[q + j][8] = i[4].ToString();
-                    if (l.Count > 1)
+                    // The right block writes into rows the left block already made;
+                    // result.Rows[blockStart + offset] must exist or an index error is thrown.
+                    row[2] = lines.Count == 0 ? "" : lines[0];
+                    result.Rows[blockStart + offset][5] = row[1].ToString();
+                    result.Rows[blockStart + offset][6] = row[2].ToString();
+                    result.Rows[blockStart + offset][7] = row[3].ToString();
+                    result.Rows[blockStart + offset][8] = row[4].ToString();
+                    if (lines.Count > 1)
                     {
-                        for (var w = 1; w < l.Count; w++)
+                        for (var w = 1; w < lines.Count; w++)
                         {
-                            j++;
-                            d.Rows[q + j][6] = l[w];
+                            offset++;
+                            result.Rows[blockStart + offset][6] = lines[w];
                         }
                     }
                 }
 
                 // A full block flips sides the same way as an overflow, but without padding.
-                j++;
-                if (j == totalRow)
+                offset++;
+                if (offset == totalRow)
                 {
-                    q += z ? 0 : totalRow;
-                    j = 0;
-                    z = !z;
+                    blockStart += isLeftBlock ? 0 : totalRow;
+                    offset = 0;
+                    isLeftBlock = !isLeftBlock;
                 }
             }
 
-            return d;
+            return result;
         }
 
         public static DataTable AsDataTable<T>(this IList<T> data)
