@@ -141,35 +141,35 @@ namespace Helper
                 DataRow dr = dt.NewRow();
                 // Cells split on a literal '|' while headers split on ColSeparator, so both must
                 // stay '|'.
-                var rows = dataArray[i].Split('|');
-                for (int j = 0; j < rows.Length; j++)
+                var cells = dataArray[i].Split('|');
+                for (int j = 0; j < cells.Length; j++)
                 {
                     // Empty numeric and Boolean cells become zero or false; Double cells are
                     // parsed as decimal; unlisted types keep the raw string.
                     switch (columnsType[j])
                     {
                         case "System.Decimal":
-                            dr[j] = rows[j].IsNothing() ? 0M : ((string)rows[j]).AsDecimal(); break;
+                            dr[j] = cells[j].IsNothing() ? 0M : cells[j].AsDecimal(); break;
                         case "System.Double":
-                            dr[j] = rows[j].IsNothing() ? 0M : ((string)rows[j]).AsDecimal(); break;
+                            dr[j] = cells[j].IsNothing() ? 0M : cells[j].AsDecimal(); break;
                         case "System.Single":
-                            dr[j] = rows[j].IsNothing() ? (Single)0 : Convert.ToSingle(rows[j]); break;
+                            dr[j] = cells[j].IsNothing() ? 0 : Convert.ToSingle(cells[j]); break;
                         case "System.DateTime":
                             // Empty dates stay DBNull; "15/03/2567" is read as Buddhist era and
                             // stored as 2024-03-15.
-                            if (rows[j].IsNothing() != true) dr[j] = rows[j].AsDateBE(); break; ;
+                            if (cells[j].IsNothing() != true) dr[j] = cells[j].AsDateBE(); break;
                         case "System.Boolean":
-                            dr[j] = rows[j].IsNothing() ? false : rows[j].AsBoolean(); break;
+                            dr[j] = cells[j].IsNothing() ? false : cells[j].AsBoolean(); break;
                         case "System.Int64":
-                            dr[j] = rows[j].IsNothing() ? 0 : ((string)rows[j]).AsInt64(); break;
+                            dr[j] = cells[j].IsNothing() ? 0 : cells[j].AsInt64(); break;
                         case "System.Int32":
-                            dr[j] = rows[j].IsNothing() ? 0 : ((string)rows[j]).AsInt32(); break;
+                            dr[j] = cells[j].IsNothing() ? 0 : cells[j].AsInt32(); break;
                         case "System.Int16":
-                            dr[j] = rows[j].IsNothing() ? 0 : ((string)rows[j]).AsInt16(); break;
+                            dr[j] = cells[j].IsNothing() ? 0 : cells[j].AsInt16(); break;
                         case "System.Byte":
-                            dr[j] = rows[j].IsNothing() ? 0 : Convert.ToByte(rows[j]); break;
+                            dr[j] = cells[j].IsNothing() ? 0 : Convert.ToByte(cells[j]); break;
                         default:
-                            dr[j] = rows[j]; break;
+                            dr[j] = cells[j]; break;
                     }
 
                 }
