@@ -729,17 +729,17 @@ namespace Helper
                 {
                     IWorkbook workbook = new XSSFWorkbook();
                     ISheet sheet = workbook.CreateSheet(dt.TableName);
-                    var headerRows = new List<string>();
+                    var columnNames = new List<string>();
 
                     var headerRow = sheet.CreateRow(0);
 
-                    int coloumnNo = 0;
+                    int columnNo = 0;
                     //Header Rows
                     foreach (DataColumn column in dt.Columns)
                     {
-                        headerRows.Add(column.ColumnName);
-                        headerRow.CreateCell(coloumnNo).SetCellValue(column.ColumnName);
-                        coloumnNo++;
+                        columnNames.Add(column.ColumnName);
+                        headerRow.CreateCell(columnNo).SetCellValue(column.ColumnName);
+                        columnNo++;
                     }
 
                     int rowNumber = 1;
@@ -748,11 +748,11 @@ namespace Helper
                     foreach (DataRow row in dt.Rows)
                     {
                         var dataRow = sheet.CreateRow(rowNumber);
-                        var currentRow = 0;
-                        foreach (var columnText in headerRows)
+                        var cellNo = 0;
+                        foreach (var columnText in columnNames)
                         {
-                            dataRow.CreateCell(currentRow).SetCellValue(row[columnText].ToString());
-                            currentRow++;
+                            dataRow.CreateCell(cellNo).SetCellValue(row[columnText].ToString());
+                            cellNo++;
                         }
 
                         rowNumber++;
