@@ -16,11 +16,11 @@ namespace Helper
     public static class HelperConversion
     {
         /// <summary>
-        /// Null maps to 0001-01-01, the same value as DateTime.MinValue.
+        /// Null maps to DateTime.MinValue.
         /// </summary>
         public static DateTime AsDateTime(this DateTime? dateTime)
         {
-            return dateTime == null ? new DateTime(year: 1, month: 1, day: 1) : Convert.ToDateTime(dateTime);
+            return dateTime == null ? DateTime.MinValue : Convert.ToDateTime(dateTime);
         }
 
         public static char ColSeparator = '|';
@@ -180,14 +180,12 @@ namespace Helper
 
         public static List<DataRow> DataRows(this DataTable dt)
         {
-            var dataRowList = dt.Rows.OfType<DataRow>().ToList();
-            return dataRowList;
+            return dt.Rows.OfType<DataRow>().ToList();
         }
 
         public static List<DataColumn> DataColumns(this DataTable dt)
         {
-            var dataColumnList = dt.Columns.OfType<DataColumn>().ToList();
-            return dataColumnList;
+            return dt.Columns.OfType<DataColumn>().ToList();
         }
 
         /// <summary>
@@ -480,8 +478,7 @@ namespace Helper
             // Only null is mapped; strings parse with the current culture and DBNull makes
             // Convert.ToDateTime throw.
             if (myVal == null) return DateTime.MinValue;
-            DateTime dateValue = Convert.ToDateTime(myVal);
-            return dateValue;
+            return Convert.ToDateTime(myVal);
         }
 
         /// <summary>

@@ -72,8 +72,7 @@ namespace Helper
         public static string GetProductVersion(this Assembly assembly)
         {
             // A null assembly falls back to the one holding this helper, not the caller's.
-            var productVersion = (assembly ?? Assembly.GetExecutingAssembly()).GetName().Version;
-            return productVersion.ToString();
+            return (assembly ?? Assembly.GetExecutingAssembly()).GetName().Version.ToString();
         }
     }
 }
