@@ -36,10 +36,10 @@ namespace Helper
             {
                 //Compute the Average      
                 double avg = enumerable.Average();
-                //Perform the Sum of (value-avg)_2_2      
+                //Perform the Sum of (value-avg)^2      
                 double sum = enumerable.Sum(d => Math.Pow(d - avg, 2));
                 //Put it all together      
-                ret = Math.Sqrt((sum) / (enumerable.Count() - 1));
+                ret = Math.Sqrt(sum / (enumerable.Count() - 1));
             }
             return ret;
         }

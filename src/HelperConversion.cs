@@ -429,29 +429,29 @@ namespace Helper
             if (myVal.IsNothing()) return DateTime.MinValue;
             // Anything after the first space, such as a time, is ignored.
             if (myVal.Contains(" ")) myVal = myVal.Split(' ')[0];
-            var dateSeparator = myVal.Split('/');
+            var dateParts = myVal.Split('/');
 
             // Year taken as written: "15/03/2024" gives 2024-03-15.
-            return new DateTime(year: dateSeparator[2].AsInt32(), month: dateSeparator[1].AsInt32(), day: dateSeparator[0].AsInt32()); // Sql เป็น dd/MM/yyyy
+            return new DateTime(year: dateParts[2].AsInt32(), month: dateParts[1].AsInt32(), day: dateParts[0].AsInt32()); // Sql เป็น dd/MM/yyyy
         }
 
         public static DateTime AsDateSql(this string myVal)
         {
             if (myVal.IsNothing()) return DateTime.MinValue;
             if (myVal.Contains(" ")) myVal = myVal.Split(' ')[0];
-            var dateSeparator = myVal.Split('/');
+            var dateParts = myVal.Split('/');
             // Month first: "03/15/2024 10:30" gives 2024-03-15.
-            return new DateTime(year: dateSeparator[2].AsInt32(), month: dateSeparator[0].AsInt32(), day: dateSeparator[1].AsInt32()); // Sql เป็น MM/dd/yyyy
+            return new DateTime(year: dateParts[2].AsInt32(), month: dateParts[0].AsInt32(), day: dateParts[1].AsInt32()); // Sql เป็น MM/dd/yyyy
         }
 
         public static DateTime AsDateAD(this string myVal)
         {
             if (myVal.IsNothing()) return DateTime.MinValue;
             if (myVal.Contains(" ")) myVal = myVal.Split(' ')[0];
-            var dateSeparator = myVal.Split('/');
+            var dateParts = myVal.Split('/');
             // First four year digits minus 543: "15/03/2567" gives 2024-03-15; the year part must
             // have at least four characters.
-            return new DateTime(year: dateSeparator[2].Substring(0, 4).AsInt32() - 543, month: dateSeparator[1].AsInt32(), day: dateSeparator[0].AsInt32());
+            return new DateTime(year: dateParts[2].Substring(0, 4).AsInt32() - 543, month: dateParts[1].AsInt32(), day: dateParts[0].AsInt32());
         }
 
         public static DateTime AsDateAD(this object inputVal)
@@ -464,8 +464,8 @@ namespace Helper
         {
             if (myVal.IsNothing()) return DateTime.MinValue;
             if (myVal.Contains(" ")) myVal = myVal.Split(' ')[0];
-            var dateSeparator = myVal.Split('/');
-            return new DateTime(year: dateSeparator[2].Substring(0, 4).AsInt32() - 543, month: dateSeparator[1].AsInt32(), day: dateSeparator[0].AsInt32());
+            var dateParts = myVal.Split('/');
+            return new DateTime(year: dateParts[2].Substring(0, 4).AsInt32() - 543, month: dateParts[1].AsInt32(), day: dateParts[0].AsInt32());
         }
 
         public static DateTime AsDateBE(this object inputVal)
